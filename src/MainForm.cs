@@ -88,7 +88,7 @@ namespace MyACDSee
 				ss.Show();
 				Application.DoEvents();
 				int Seconds = int.Parse(SDK.GetRegistryString("SS_SplashInterval"));
-				Thread.Sleep(3000);
+				Thread.Sleep(Seconds);
 				InitializeComponent();
 				ss.Close();
 			}
@@ -641,7 +641,7 @@ namespace MyACDSee
 				ArrayList Images = new ArrayList();
 				//To Make sure that this folder doesn't contains the cash file
 				//try to see if it contains one
-				FileInfo CashFileObject = new FileInfo(physicalpath+"\\myACDSeeCash.macdc");
+				FileInfo CashFileObject = new FileInfo(Path.Combine(physicalpath,"myACDSeeCash.macdc"));
 				if(!CashFileObject.Exists)
 					Images = SDK.GetImageArray(FolderObject,FolderFiles,physicalpath,PB);
 				else	
@@ -674,7 +674,7 @@ namespace MyACDSee
 				
 						//Try to put the image in the same place of its name
 						AdvancedPictureBox AddPb = new AdvancedPictureBox(FilesPreview.Controls.Count/2);
-						System.Drawing.Image Physical = System.Drawing.Image.FromFile(physicalpath+"\\"+fi.Name);
+						System.Drawing.Image Physical = System.Drawing.Image.FromFile(Path.Combine(physicalpath,fi.Name));
 						int width = Physical.Width,height=Physical.Height;
 						while(width>90)
 						{
@@ -700,6 +700,7 @@ namespace MyACDSee
 							counter2++;
 							counter = 0;
 							AddPb.Left = 5+(counter*105);
+							counter++;
 						}
 						AddPb.Top = (counter2*127)+FilesPreview.Top;
 
@@ -715,7 +716,7 @@ namespace MyACDSee
 						AddPb.BorderStyle = BorderStyle.Fixed3D;
 						AddPb.Click +=new EventHandler(PictureBox_MouseMove);
 						AddPb.DoubleClick +=new EventHandler(Picture_Click);
-						AddPb.PhysicalPath = physicalpath+"\\"+fi.Name;
+						AddPb.PhysicalPath = Path.Combine(physicalpath,fi.Name);
 						ImagesPaths.Add(AddPb.PhysicalPath); //These full paths used for actual display and album generation
 						//Label creation part
 						Label AddLabel = new Label();
@@ -853,12 +854,12 @@ namespace MyACDSee
 					Content+="\r\n     <td><a href='full/"+i+".jpg' target='_blank'><img src='thumb/"+i.ToString()+".jpg'></a></td>";
 					//Creating a bitmap replica of the current image
 					System.Drawing.Image Original = System.Drawing.Image.FromFile(ImagesPaths[i].ToString()); 
-					Original.Save(CurrentFolder.FilePath+"\\_album\\full\\"+i.ToString()+".jpg",System.Drawing.Imaging.ImageFormat.Jpeg);
+					Original.Save(Path.Combine(CurrentFolder.FilePath,"_album","full",i.ToString()+".jpg"),System.Drawing.Imaging.ImageFormat.Jpeg);
 
 					// Album thumbnails are one sixth of the original size, e.g. 1200x900 becomes
 					// 200x150.
 					System.Drawing.Bitmap Replica = new Bitmap(Original,Original.Width/6,Original.Height/6); 
-					Replica.Save(CurrentFolder.FilePath+"\\_album\\thumb\\"+i.ToString()+".jpg",System.Drawing.Imaging.ImageFormat.Jpeg);
+					Replica.Save(Path.Combine(CurrentFolder.FilePath,"_album","thumb",i.ToString()+".jpg"),System.Drawing.Imaging.ImageFormat.Jpeg);
 					Application.DoEvents();
 				}
 				Content+="</tr>\r\n   </table>\r\n  ";

@@ -588,12 +588,12 @@ namespace MyACDSee
 			
 			Bitmap wallpaperImage = new Bitmap(img , img.Width , img.Height);
 
-			wallpaperImage.Save(Environment.SystemDirectory + @"\myACDSeeWallpaper.bmp" , ImageFormat.Bmp);
+			wallpaperImage.Save(Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp") , ImageFormat.Bmp);
 
 			// The path must match the file saved just above.
-			SDK.SystemParametersInfo(20 ,0 ,Environment.SystemDirectory + @"\myACDSeeWallpaper.bmp" ,3);
+			SDK.SystemParametersInfo(20 ,0 ,Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp") ,3);
 
-			MessageBox.Show("Wallpaper has been changed " + Environment.SystemDirectory + @"\myACDSeeWallpaper.bmp");
+			MessageBox.Show("Wallpaper has been changed " + Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp"));
 		}		
 	
 	}
