@@ -82,6 +82,8 @@ namespace MyACDSee
 			// The form covers the bounds of the first screen in AllScreens.
 			Screen primaryScreen = allScreens[0];
 
+            this.StartPosition = FormStartPosition.Manual;
+			this.Location = primaryScreen.Bounds.Location;
             this.Width = primaryScreen.Bounds.Width;
 			this.Height = primaryScreen.Bounds.Height;
 

@@ -42,7 +42,7 @@ namespace MyACDSee.Tests
 			imagebox view = Open(pictures, 0, out main, "FS_BgColor", "#202020");
 
 			Assert.Equal(FormBorderStyle.None, view.FormBorderStyle);
-			Assert.Equal(Screen.AllScreens[0].Bounds.Size, view.Size);
+			Assert.Equal(Screen.AllScreens[0].Bounds, view.Bounds);
 			Assert.Equal(Color.FromArgb(0x20, 0x20, 0x20).ToArgb(), view.BackColor.ToArgb());
 			Assert.Equal(new Rectangle(view.Width / 2 - 150, view.Height / 2 - 100, 300, 200), Ui.Find<PictureBox>(view, "Picture").Bounds);
 			Assert.True(Ui.Find<StatusBar>(view, "mainStatus").Visible);
