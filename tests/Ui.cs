@@ -15,9 +15,17 @@ namespace MyACDSee.Tests
 	/// <summary>Drives the program's forms as a user would: folders of pictures, settings, menus, keys and dialogs.</summary>
 	static class Ui
 	{
+		private static readonly string Root = Path.Combine(Path.GetTempPath(), "myacdsee-tests");
+
+		static Ui()
+		{
+			if(Directory.Exists(Root))
+				Directory.Delete(Root, true);
+		}
+
 		public static string Scratch()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "myacdsee-" + Guid.NewGuid().ToString("N"));
+			string dir = Path.Combine(Root, Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			return dir;
 		}
