@@ -610,11 +610,13 @@ namespace MyACDSee
 			bool LoadedFromCash = false;
 			LoadStatus.Text = "Loading Images...";
 
-			//Clear any controls
-			for(int i=0;i<FilesPreview.Controls.Count;i++)
+			//Clear any controls, from the last, since disposing one takes it off the panel
+			for(int i=FilesPreview.Controls.Count-1;i>=0;i--)
 			{
 				Control c = (Control)FilesPreview.Controls[i];
-				GC.SuppressFinalize(c);
+				if(c is PictureBox)
+					((PictureBox)c).Image.Dispose();
+				c.Dispose();
 			}
 			FilesPreview.Controls.Clear();
 			//Finished Controls Clearing
@@ -676,6 +678,7 @@ namespace MyACDSee
 						AdvancedPictureBox AddPb = new AdvancedPictureBox(FilesPreview.Controls.Count/2);
 						System.Drawing.Image Physical = System.Drawing.Image.FromFile(Path.Combine(physicalpath,fi.Name));
 						int width = Physical.Width,height=Physical.Height;
+						Physical.Dispose();
 						while(width>90)
 						{
 							int t = width/2;
@@ -823,6 +826,7 @@ namespace MyACDSee
 				{
 					StreamReader sr = new StreamReader("HTMLAddons\\default.css");
 					Content+= sr.ReadToEnd();
+					sr.Close();
 				}
 				catch
 				{}
@@ -860,6 +864,8 @@ namespace MyACDSee
 					// 200x150.
 					System.Drawing.Bitmap Replica = new Bitmap(Original,Original.Width/6,Original.Height/6); 
 					Replica.Save(Path.Combine(CurrentFolder.FilePath,"_album","thumb",i.ToString()+".jpg"),System.Drawing.Imaging.ImageFormat.Jpeg);
+					Replica.Dispose();
+					Original.Dispose();
 					Application.DoEvents();
 				}
 				Content+="</tr>\r\n   </table>\r\n  ";
@@ -934,8 +940,13 @@ namespace MyACDSee
 
 		private void menuItem_AddFav_Click(object sender, System.EventArgs e)
 		{
-			AddFav frm = new AddFav(CurrentFolder.FilePath,this);
-			frm.ShowDialog(this);
+			if(CurrentFolder!=null)
+			{
+				AddFav frm = new AddFav(CurrentFolder.FilePath,this);
+				frm.ShowDialog(this);
+			}
+			else
+				SDK.alert("No folder selected.");
 		}
 
 		public HyperCoder.Win.FileSystemControls.FolderTreeNode GetTargetNode(HyperCoder.Win.FileSystemControls.FolderTreeNode parent,string physicalPath)
@@ -952,7 +963,7 @@ namespace MyACDSee
 				{
 					target = GetTargetNode(tn,physicalPath);
 					if(target!=null && target.FilePath!="")
-						return tn;
+						return target;
 				}
 			}
 			return target;

@@ -33,6 +33,7 @@ namespace MyACDSee
 				StreamReader history = new StreamReader("part.txt");
 
 				string data = history.ReadToEnd();
+				history.Close();
 
 				this.textBox1.Text = data;
 			}

@@ -367,6 +367,7 @@ namespace MyACDSee {
             this.SplashScreenLength.Size = new System.Drawing.Size(40, 20);
             this.SplashScreenLength.TabIndex = 11;
             this.SplashScreenLength.Text = "0";
+            this.SplashScreenLength.SelectedItemChanged += new System.EventHandler(this.SplashScreenLength_SelectedItemChanged);
             // 
             // label4
             // 
@@ -865,6 +866,11 @@ namespace MyACDSee {
 
         private void CheckBoxShowSplash_CheckedChanged(object sender, System.EventArgs e) {
             SplashScreenLength.Enabled = CheckBoxShowSplash.Checked;
+            Apply.Enabled = true;
+        }
+
+        private void SplashScreenLength_SelectedItemChanged(object sender, System.EventArgs e) {
+            Apply.Enabled = true;
         }
 
         private void ButtonBrowseHomeFolder_Click(object sender, System.EventArgs e) {
@@ -876,6 +882,7 @@ namespace MyACDSee {
                 TextBoxHomeFolder.Text = FBD.SelectedPath;
                 Apply.Enabled = true;
             }
+            FBD.Dispose();
         }
 
         private void RadioCustom_CheckedChanged(object sender, System.EventArgs e) {

@@ -79,8 +79,8 @@ namespace MyACDSee
             ImagesPaths = imagespaths;
 
 			Screen[] allScreens = Screen.AllScreens;
-			// The form covers the bounds of the first screen in AllScreens.
-			Screen primaryScreen = allScreens[0];
+			// The form covers the bounds of the primary screen.
+			Screen primaryScreen = Screen.PrimaryScreen;
 
             this.StartPosition = FormStartPosition.Manual;
 			this.Location = primaryScreen.Bounds.Location;
@@ -425,7 +425,10 @@ namespace MyACDSee
 			this.Picture.Width = img.Width;
 			this.Picture.Height = img.Height;
 			
+			Image previous = this.Picture.Image;
 			this.Picture.Image = img;
+			if(previous != null)
+				previous.Dispose();
 		
 			this.Picture.Top = this.Height / 2 - img.Height / 2;
 			this.Picture.Left = this.Width / 2 - img.Width / 2;
@@ -448,11 +451,14 @@ namespace MyACDSee
 					Image img = Image.FromFile(imagepath);
 					
 					Bitmap scaledImage = new Bitmap(img, width , height);
+					img.Dispose();
 
 					this.Picture.Width = width;
 					this.Picture.Height = height;
 			
+					Image previous = this.Picture.Image;
 					this.Picture.Image = scaledImage;
+					previous.Dispose();
 
 					this.Picture.Top = this.Height/2 - scaledImage.Height/2;
 					this.Picture.Left = this.Width/2 - scaledImage.Width/2;
@@ -483,6 +489,7 @@ namespace MyACDSee
 			
 				this.ImageWidth.Text = "Width: " + img.Width;
 				this.ImageHeight.Text = "Height: " + img.Height;
+				img.Dispose();
 
 				FileInfo fileInfo = new FileInfo(imagepath);
 
@@ -589,13 +596,16 @@ namespace MyACDSee
 			Image img = Image.FromFile(ImagesPaths[CurrentTurn].ToString());
 			
 			Bitmap wallpaperImage = new Bitmap(img , img.Width , img.Height);
+			img.Dispose();
 
-			wallpaperImage.Save(Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp") , ImageFormat.Bmp);
+			// The user's temporary folder can be written without administrator rights.
+			wallpaperImage.Save(Path.Combine(Path.GetTempPath(), "myACDSeeWallpaper.bmp") , ImageFormat.Bmp);
+			wallpaperImage.Dispose();
 
 			// The path must match the file saved just above.
-			SDK.SystemParametersInfo(20 ,0 ,Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp") ,3);
+			SDK.SystemParametersInfo(20 ,0 ,Path.Combine(Path.GetTempPath(), "myACDSeeWallpaper.bmp") ,3);
 
-			MessageBox.Show("Wallpaper has been changed " + Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp"));
+			MessageBox.Show("Wallpaper has been changed " + Path.Combine(Path.GetTempPath(), "myACDSeeWallpaper.bmp"));
 		}		
 	
 	}

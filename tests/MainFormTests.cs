@@ -98,6 +98,7 @@ namespace MyACDSee.Tests
 
 			Assert.Equal(first, Ui.Shown(main));
 			Assert.Single(Ui.Thumbnails(main));
+			Assert.Equal(first, main.GetTargetNode((HyperCoder.Win.FileSystemControls.FolderTreeNode)main.FolderTreeCtrl.Nodes[0], first).FilePath);
 			main.Close();
 		}
 
@@ -115,6 +116,7 @@ namespace MyACDSee.Tests
 			Assert.True(thumbnails[5].Left > thumbnails[4].Left);
 
 			main.Width = 1000;
+			Assert.True(thumbnails.All(t => t.IsDisposed));
 
 			Control filesBar = Ui.Find<Control>(main, "FilesBar");
 			Assert.Equal(Ui.Find<Control>(main, "panel1").Width - Ui.Find<Control>(main, "FoldersBar").Width - 1, filesBar.Width);

@@ -34,6 +34,19 @@ namespace MyACDSee.Tests
 			Ui.Item(view.ContextMenuStrip.Items, item).PerformClick();
 		}
 
+		/// <summary>A disposed picture has no size left to read.</summary>
+		private static bool Disposed(Image picture)
+		{
+			try
+			{
+				return picture.Width < 0;
+			}
+			catch(ArgumentException)
+			{
+				return true;
+			}
+		}
+
 		[Fact]
 		public void DoubleClickShowsThePictureCentredFullScreenWithItsStatus()
 		{
@@ -42,7 +55,7 @@ namespace MyACDSee.Tests
 			imagebox view = Open(pictures, 0, out main, "FS_BgColor", "#202020");
 
 			Assert.Equal(FormBorderStyle.None, view.FormBorderStyle);
-			Assert.Equal(Screen.AllScreens[0].Bounds, view.Bounds);
+			Assert.Equal(Screen.PrimaryScreen.Bounds, view.Bounds);
 			Assert.Equal(Color.FromArgb(0x20, 0x20, 0x20).ToArgb(), view.BackColor.ToArgb());
 			Assert.Equal(new Rectangle(view.Width / 2 - 150, view.Height / 2 - 100, 300, 200), Ui.Find<PictureBox>(view, "Picture").Bounds);
 			Assert.True(Ui.Find<StatusBar>(view, "mainStatus").Visible);
@@ -60,9 +73,11 @@ namespace MyACDSee.Tests
 			MainForm main;
 			imagebox view = Open(Ui.Pictures(3), 2, out main);
 			string[] names = Names(main);
+			Image left = Ui.Find<PictureBox>(view, "Picture").Image;
 
 			Ui.Key(view, ' ');
 			Assert.Equal(names[0], Shown(view));
+			Assert.True(Disposed(left));
 			Ui.Key(view, '\b');
 			Assert.Equal(names[2], Shown(view));
 			Menu(view, "Previuos");
@@ -79,9 +94,11 @@ namespace MyACDSee.Tests
 			MainForm main;
 			imagebox view = Open(Ui.Pictures(new Size(4, 3)), 0, out main);
 			PictureBox picture = Ui.Find<PictureBox>(view, "Picture");
+			Image left = picture.Image;
 
 			Ui.Key(view, '+');
 			Assert.Equal(new Size(8, 6), picture.Size);
+			Assert.True(Disposed(left));
 			Ui.Key(view, '=');
 			Assert.Equal(new Size(16, 12), picture.Size);
 			Menu(view, "Zoom Out");
@@ -141,12 +158,12 @@ namespace MyACDSee.Tests
 		{
 			MainForm main;
 			imagebox view = Open(Ui.Pictures(new Size(30, 20)), 0, out main);
-			string wallpaper = Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp");
+			string wallpaper = Path.Combine(Path.GetTempPath(), "myACDSeeWallpaper.bmp");
 
 			var texts = Ui.Dialogs(() => Menu(view, "Set As Wallpaper"));
 
 			Assert.Equal(new[] { "Wallpaper has been changed " + wallpaper }, texts);
-			using(Image saved = Image.FromFile(Path.GetFullPath(wallpaper)))
+			using(Image saved = Image.FromFile(wallpaper))
 			{
 				Assert.Equal(ImageFormat.Bmp, saved.RawFormat);
 				Assert.Equal(new Size(30, 20), saved.Size);
